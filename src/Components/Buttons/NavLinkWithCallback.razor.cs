@@ -45,7 +45,7 @@ public class NavLinkWithCallback : ComponentBase
         string href = Href;
 
 
-        href = Regex.Replace(href, @"[?&]+[cC][Aa][Ll][Ll][Bb][Aa][Cc][Kk][Uu][Rr][Ii]=[^&]*", "");
+        href = Regex.Replace(href, @"([?&]+)[cC][Aa][Ll][Ll][Bb][Aa][Cc][Kk][Uu][Rr][Ii]=[^&]*&?", "$1");
 
         if (!href.EndsWith("?") && !href.EndsWith("&"))
         {
