@@ -1,3 +1,4 @@
+using com.evrivo.lib.BlazorComponents.JsInterop;
 using Microsoft.JSInterop;
 
 namespace com.evrivo.lib.BlazorComponents.Components.ContextMenu;
@@ -16,7 +17,7 @@ public class ContextMenuService : IContextMenuService
 
     public async Task<ContextMenu.BoundingClientRect> GetBoundingClientRect(string elementId)
     {
-        _module ??= await _jsRuntime.InvokeAsync<IJSObjectReference>("import", "./_content/com.evrivo.lib.BlazorComponents/interop.js");
+        _module ??= await InteropModule.Import(_jsRuntime);
         return await _module.InvokeAsync<ContextMenu.BoundingClientRect>("getBoundingClientRect", elementId);
     }
 }

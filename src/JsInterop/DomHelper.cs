@@ -14,7 +14,7 @@ public class DomHelper : IDomHelper
     }
 
     private async ValueTask<IJSObjectReference> Module() =>
-        _module ??= await _jsRuntime.InvokeAsync<IJSObjectReference>("import", "./_content/com.evrivo.lib.BlazorComponents/interop.js");
+        _module ??= await InteropModule.Import(_jsRuntime);
 
     public async ValueTask<IJSObjectReference> GetIJSObjectReference(ElementReference target) =>
         await (await Module()).InvokeAsync<IJSObjectReference>("getElement", target);
