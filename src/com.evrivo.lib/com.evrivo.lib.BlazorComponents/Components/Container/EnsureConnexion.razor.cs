@@ -95,11 +95,18 @@ namespace com.evrivo.lib.BlazorComponents.Components.Container
                 .Build();
             msg.SetBrowserRequestMode(BrowserRequestMode.Cors);
             msg.SetBrowserRequestCredentials(BrowserRequestCredentials.Include);
-            var response = await new HttpClient().SendAsync(msg);
-            if (!response.IsSuccessStatusCode)
-                Console.WriteLine(await response.ReadContentAsString());
-            else
-                connector = await response.ReadJsonContent<Connector>();
+            try
+            {
+                var response = await new HttpClient().SendAsync(msg);
+                if (!response.IsSuccessStatusCode)
+                    Console.WriteLine(await response.ReadContentAsString());
+                else
+                    connector = await response.ReadJsonContent<Connector>();
+            }
+            catch (HttpRequestException e)
+            {
+                Console.WriteLine(e.Message);
+            }
 
 
             if (connector?.IsConnected == true)
