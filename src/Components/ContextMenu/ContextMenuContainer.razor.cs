@@ -9,31 +9,31 @@ namespace com.evrivo.lib.BlazorComponents.Components.ContextMenu
     {
         [Inject]
         IContextMenuService ContextMenuService { get; set; }
-        List<Components.ContextMenu.ContextMenu> ContextMenus { get; set; } = new List<Components.ContextMenu.ContextMenu>();
+        List<ContextMenu> ContextMenus { get; set; } = new List<ContextMenu>();
 
-        protected override void BuildRenderTree(Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder)
+        protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
             if (ContextMenus.Any(c => c.CloseTrigger.Contains(ECloseTrigger.ClickOut)))
             {
-                __builder.OpenElement(0, "div");
-                __builder.AddAttribute(1, "class", "background-menu");
-                __builder.AddAttribute(2, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, OnClickOutSide));
-                __builder.AddAttribute(3, "onwheel", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.WheelEventArgs>(this, OnWheel));
-                __builder.AddAttribute(4, "oncontextmenu", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, OnClickOutSide));
-                Microsoft.AspNetCore.Components.Web.WebRenderTreeBuilderExtensions.AddEventPreventDefaultAttribute(__builder, 5, "oncontextmenu", true);
-                __builder.AddAttribute(6, "b-vvtkiad4ss");
-                __builder.CloseElement();
+                builder.OpenElement(0, "div");
+                builder.AddAttribute(1, "class", "background-menu");
+                builder.AddAttribute(2, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, OnClickOutSide));
+                builder.AddAttribute(3, "onwheel", EventCallback.Factory.Create<WheelEventArgs>(this, OnWheel));
+                builder.AddAttribute(4, "oncontextmenu", EventCallback.Factory.Create<MouseEventArgs>(this, OnClickOutSide));
+                builder.AddEventPreventDefaultAttribute(5, "oncontextmenu", true);
+                builder.AddAttribute(6, "b-vvtkiad4ss");
+                builder.CloseElement();
             }
             for (var i =0; i < ContextMenus.Count; i++)
             {
                 var c = ContextMenus[i];
-                __builder.OpenElement(7, "div");
-                __builder.AddAttribute(8, "style", "position: fixed; z-index: " + (10000 + i) + "; " + c.MenuStyle);
-                __builder.AddAttribute(9, "onmouseleave", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, c.OnMouseOut));
-                __builder.AddAttribute(10, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, c.OnClickIn));
-                __builder.AddAttribute(11, "b-vvtkiad4ss");
-                __builder.AddContent(12, c.Menu);
-                __builder.CloseElement();
+                builder.OpenElement(7, "div");
+                builder.AddAttribute(8, "style", "position: fixed; z-index: " + (10000 + i) + "; " + c.MenuStyle);
+                builder.AddAttribute(9, "onmouseleave", EventCallback.Factory.Create<MouseEventArgs>(this, c.OnMouseOut));
+                builder.AddAttribute(10, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, c.OnClickIn));
+                builder.AddAttribute(11, "b-vvtkiad4ss");
+                builder.AddContent(12, c.Menu);
+                builder.CloseElement();
             }
         }
 
@@ -43,18 +43,18 @@ namespace com.evrivo.lib.BlazorComponents.Components.ContextMenu
             base.OnInitialized();
         }
 
-        public bool Exists(Components.ContextMenu.ContextMenu contextMenu)
+        public bool Exists(ContextMenu contextMenu)
         {
             return ContextMenus.Exists(c => c.ContextId == contextMenu.ContextId);
         }
 
-        public void AddMenu(Components.ContextMenu.ContextMenu contextMenu)
+        public void AddMenu(ContextMenu contextMenu)
         {
             ContextMenus.Add(contextMenu);
             StateHasChanged();
         }
 
-        public void RemoveMenu(Components.ContextMenu.ContextMenu contextMenu)
+        public void RemoveMenu(ContextMenu contextMenu)
         {
             ContextMenus.Remove(contextMenu);
             StateHasChanged();
@@ -62,14 +62,14 @@ namespace com.evrivo.lib.BlazorComponents.Components.ContextMenu
 
         private async Task OnClickOutSide(MouseEventArgs args)
         {
-            var contextMenus = new Stack<Components.ContextMenu.ContextMenu>(ContextMenus);
+            var contextMenus = new Stack<ContextMenu>(ContextMenus);
             while (contextMenus.Any())
                 await contextMenus.Pop().OnClickOut(args);
         }
 
         private async Task OnWheel(EventArgs arg)
         {
-            var contextMenus = new Stack<Components.ContextMenu.ContextMenu>(ContextMenus);
+            var contextMenus = new Stack<ContextMenu>(ContextMenus);
             while (contextMenus.Any())
                 await contextMenus.Pop().OnWheel(arg);
         }
