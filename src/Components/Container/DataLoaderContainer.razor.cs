@@ -32,11 +32,9 @@ namespace com.evrivo.lib.BlazorComponents.Components.Container
                 builder.OpenElement(0, "div");
                 builder.AddAttribute(1, "style", LoadingStyle);
                 builder.AddAttribute(2, "class", "loading-container " + LoadingClass);
-                builder.AddAttribute(3, "b-8ijupzt12n");
                 builder.OpenElement(4, "i");
                 builder.AddAttribute(5, "class", "fa " + FaIcon + " rotate-animation");
                 builder.AddAttribute(6, "aria-hidden", "true");
-                builder.AddAttribute(7, "b-8ijupzt12n");
                 builder.CloseElement();
                 builder.CloseElement();
                 return;

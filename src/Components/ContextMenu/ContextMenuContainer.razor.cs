@@ -21,7 +21,6 @@ namespace com.evrivo.lib.BlazorComponents.Components.ContextMenu
                 builder.AddAttribute(3, "onwheel", EventCallback.Factory.Create<WheelEventArgs>(this, OnWheel));
                 builder.AddAttribute(4, "oncontextmenu", EventCallback.Factory.Create<MouseEventArgs>(this, OnClickOutSide));
                 builder.AddEventPreventDefaultAttribute(5, "oncontextmenu", true);
-                builder.AddAttribute(6, "b-vvtkiad4ss");
                 builder.CloseElement();
             }
             for (var i =0; i < ContextMenus.Count; i++)
@@ -31,7 +30,6 @@ namespace com.evrivo.lib.BlazorComponents.Components.ContextMenu
                 builder.AddAttribute(8, "style", "position: fixed; z-index: " + (10000 + i) + "; " + c.MenuStyle);
                 builder.AddAttribute(9, "onmouseleave", EventCallback.Factory.Create<MouseEventArgs>(this, c.OnMouseOut));
                 builder.AddAttribute(10, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, c.OnClickIn));
-                builder.AddAttribute(11, "b-vvtkiad4ss");
                 builder.AddContent(12, c.Menu);
                 builder.CloseElement();
             }

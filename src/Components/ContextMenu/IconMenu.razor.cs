@@ -27,7 +27,6 @@ namespace com.evrivo.lib.BlazorComponents.Components.ContextMenu
         {
             builder.OpenElement(0, "div");
             builder.AddAttribute(1, "class", "icon-menu-icon-container");
-            builder.AddAttribute(2, "b-kov1zgbj36");
             builder.OpenComponent<ContextMenu>(3);
             builder.AddComponentParameter(4, "Class", Class);
             builder.AddComponentParameter(5, "Style", Style);
@@ -44,7 +43,6 @@ namespace com.evrivo.lib.BlazorComponents.Components.ContextMenu
                 icon.OpenElement(15, "i");
                 icon.AddAttribute(16, "class", "fa " + FaIcon + " navbar-icon " + IconClass);
                 icon.AddAttribute(17, "style", IconStyle);
-                icon.AddAttribute(18, "b-kov1zgbj36");
                 icon.CloseElement();
             }));
             builder.AddAttribute(19, "Menu", (RenderFragment)(menu => menu.AddContent(20, ChildContent)));

@@ -42,31 +42,27 @@ namespace com.evrivo.lib.BlazorComponents.Components.ContextMenu
                     item.AddAttribute(12, "class", "context-menu-item " + Content.Class);
                     item.AddAttribute(13, "style", Content.Style);
                     item.AddAttribute(14, "title", Content.Label);
-                    item.AddAttribute(15, "b-4k0cw7nrf3");
                     if (Content.Icon == RowsIconMenuContent.BlankSpace)
-                        item.AddMarkupContent(16, "<div class=\"context-menu-icon\" b-4k0cw7nrf3></div>");
+                        item.AddMarkupContent(16, "<div class=\"context-menu-icon\"></div>");
                     else if (Content.Icon != "")
                     {
                         item.OpenElement(17, "img");
                         item.AddAttribute(18, "class", "context-menu-icon");
                         item.AddAttribute(19, "src", Content.Icon);
                         item.AddAttribute(20, "alt");
-                        item.AddAttribute(21, "b-4k0cw7nrf3");
                         item.CloseElement();
                     }
                     item.OpenElement(22, "span");
                     item.AddAttribute(23, "class", "context-menu-label");
-                    item.AddAttribute(24, "b-4k0cw7nrf3");
                     item.AddContent(25, Content.Label);
                     item.CloseElement();
-                    item.AddMarkupContent(26, "\n                <i class=\"fa fa-chevron-right\" b-4k0cw7nrf3></i>");
+                    item.AddMarkupContent(26, "\n                <i class=\"fa fa-chevron-right\"></i>");
                     item.CloseElement();
                 }));
                 builder.AddAttribute(27, "Menu", (RenderFragment)(menu =>
                 {
                     menu.OpenElement(28, "div");
                     menu.AddAttribute(29, "style", StyleMenu);
-                    menu.AddAttribute(30, "b-4k0cw7nrf3");
                     foreach (var subContent in Content.SubContent)
                     {
                         menu.OpenComponent<RowsIconMenuRow>(31);
@@ -88,21 +84,18 @@ namespace com.evrivo.lib.BlazorComponents.Components.ContextMenu
             builder.AddAttribute(39, "class", "context-menu-item " + Content.Class);
             builder.AddAttribute(40, "style", Content.Style);
             builder.AddAttribute(41, "title", Content.Label);
-            builder.AddAttribute(42, "b-4k0cw7nrf3");
             if (Content.Icon == RowsIconMenuContent.BlankSpace)
-                builder.AddMarkupContent(43, "<div class=\"context-menu-icon\" b-4k0cw7nrf3></div>");
+                builder.AddMarkupContent(43, "<div class=\"context-menu-icon\"></div>");
             else if (Content.Icon != "")
             {
                 builder.OpenElement(44, "img");
                 builder.AddAttribute(45, "class", "context-menu-icon");
                 builder.AddAttribute(46, "src", Content.Icon);
                 builder.AddAttribute(47, "alt");
-                builder.AddAttribute(48, "b-4k0cw7nrf3");
                 builder.CloseElement();
             }
             builder.OpenElement(49, "span");
             builder.AddAttribute(50, "class", "context-menu-label");
-            builder.AddAttribute(51, "b-4k0cw7nrf3");
             builder.AddContent(52, Content.Label);
             builder.CloseElement();
             builder.CloseElement();
